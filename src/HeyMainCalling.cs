@@ -1,0 +1,29 @@
+using UnityEngine;
+using Heyzap;
+
+public class  HeyMainCalling: MonoBehaviour {
+public static bool  @bool = false;
+
+	// Use this for initialization
+	void Start () {
+	HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID",0);
+	}
+	
+	void Call_HZ () {
+		@bool = true;
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Shows at most one interstitial: @bool latches true the first time one is available.
+		if(@bool==false)
+		{
+			if(HZInterstitialAd.isAvailable(""))
+			{
+				@bool = true;
+				HZInterstitialAd.show("");
+			}
+		}
+	}
+}

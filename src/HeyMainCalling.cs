@@ -6,7 +6,7 @@ public static bool  @bool = false;
 
 	// Use this for initialization
 	void Start () {
-	HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID",0);
+	HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID",0);
 	}
 	
 	void Call_HZ () {
@@ -19,10 +19,10 @@ public static bool  @bool = false;
 		// Shows at most one interstitial: @bool latches true the first time one is available.
 		if(@bool==false)
 		{
-			if(HZInterstitialAd.isAvailable(""))
+			if(HZInterstitialAd.IsAvailable())
 			{
 				@bool = true;
-				HZInterstitialAd.show("");
+				HZInterstitialAd.Show();
 			}
 		}
 	}

@@ -35,8 +35,7 @@ public class c : MonoBehaviour {
 	public AudioClip game_sound;
 	
 	void Start () {
-		// The background loop here follows the Sound key, not Music.
-		if(PlayerPrefs.GetInt ("Sound", 0)==0){
+		if(PlayerPrefs.GetInt ("Music", 0)==0){
 		audio.clip = game_sound;  
 		audio.loop = true; 
 		audio.Play();

@@ -68,8 +68,8 @@ public static class Scene {
 		if (words[0] == "wait")
 			Time.time += float.Parse (words[1]) * Time.timeScale;
 		string level = Application.loadedLevelName;
-		foreach (GameObject o in objects.ToArray ())
-			if (words[0] == "send")
+		if (words[0] == "send")
+			foreach (GameObject o in objects.ToArray ())
 				o.SendMessage (words[1], SendMessageOptions.DontRequireReceiver);
 		foreach (GameObject o in objects.ToArray ()) {
 			o.SendMessage ("Update", SendMessageOptions.DontRequireReceiver);
@@ -81,8 +81,9 @@ public static class Scene {
 			GUI.matrix = Matrix4x4.identity;
 			o.SendMessage ("OnGUI", SendMessageOptions.DontRequireReceiver);
 		}
-		if (string.Join (" ", GUI.drawn) != drew)
-			Console.WriteLine ("drew: " + (drew = string.Join (" ", GUI.drawn)));
+		string now = string.Join (" ", GUI.drawn);
+		if (now != drew)
+			Console.WriteLine ("drew: " + (drew = now));
 		if (Application.loadedLevelName != level)
 			Load (Application.loadedLevelName);
 	}

@@ -69,7 +69,7 @@ public class Game_Play_GUI : MonoBehaviour {
 			
 			
 		// Example: a 1920x1080 screen gives a ratio of 1.5 by 1.35.
-		Vector2 ratio = new Vector2(Screen.width / float.Parse(screenWidth.ToString()), Screen.height / float.Parse(screenHeight.ToString()));			
+		Vector2 ratio = new Vector2(Screen.width / (float)screenWidth, Screen.height / (float)screenHeight);			
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(ratio.x, ratio.y, 1));
 	}
 }

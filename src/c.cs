@@ -111,7 +111,7 @@ public class c : MonoBehaviour {
 	public static void AutoResize(int screenWidth, int screenHeight){
 			
 			
-		Vector2 ratio = new Vector2(Screen.width / float.Parse(screenWidth.ToString()), Screen.height / float.Parse(screenHeight.ToString()));			
+		Vector2 ratio = new Vector2(Screen.width / (float)screenWidth, Screen.height / (float)screenHeight);			
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(ratio.x, ratio.y, 1));
 	}
 }

@@ -183,9 +183,9 @@ public class Main_menu : MonoBehaviour {
 		
 		if(ishelp)
 		{
-			GUI.DrawTexture (new Rect (0, 0, 1280, 800),help_bg);
+			GUI.DrawTexture (new Rect (0, 0, native_width, native_height),help_bg);
 			// An invisible full-screen button, so any tap closes help.
-			if(GUI.Button(new Rect (0,0,1280,800),"",ls))
+			if(GUI.Button(new Rect (0,0,native_width,native_height),"",ls))
 			{
 				if(PlayerPrefs.GetInt("sound")==0)
 					audio.PlayOneShot(mclick);
@@ -196,9 +196,9 @@ public class Main_menu : MonoBehaviour {
 		else if(isplay)
 		{
 		if(t1t2)	
-			GUI.DrawTexture (new Rect ((1280/2)-(title1.width/2),60, title1.width, title1.height),title1);
+			GUI.DrawTexture (new Rect ((native_width/2)-(title1.width/2),60, title1.width, title1.height),title1);
 		else
-		GUI.DrawTexture (new Rect ((1280/2)-(title2.width/2),60, title2.width, title2.height),title2);	
+		GUI.DrawTexture (new Rect ((native_width/2)-(title2.width/2),60, title2.width, title2.height),title2);	
 
 
 			if (GUI.Button (new Rect (538, 380, 256, 210),"",play)){
@@ -240,7 +240,7 @@ public class Main_menu : MonoBehaviour {
 				Application.OpenURL(selbevo);
 			
 			 // Shows 0 until an hscore has been saved.
-			 GUI.Label (new Rect (0, 605, 1280, 100),"BEST SCORE : "+PlayerPrefs.GetInt("hscore",0),ls);
+			 GUI.Label (new Rect (0, 605, native_width, 100),"BEST SCORE : "+PlayerPrefs.GetInt("hscore",0),ls);
 			}
 	}
 }
